@@ -1,0 +1,7 @@
+namespace TwainControlAxLib
+{
+	// The image type that ITwainControl.ImageType takes.
+	public enum EnImageType
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace TwainControlAxLib
+{
+	// The PDF information entry that ITwainControl.SetPDFInformation sets.
+	public enum EnPDFInfoKey
+	{
+	}
+}

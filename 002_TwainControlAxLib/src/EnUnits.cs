@@ -1,0 +1,7 @@
+namespace TwainControlAxLib
+{
+	// The units that ITwainControl.Units and PDFMeasurementUnits take.
+	public enum EnUnits
+	{
+	}
+}
