@@ -19,6 +19,7 @@ public class EventProviderTests
         _ITwainControlEvents_OnConnectedEventHandler first = id => heard.Add("first " + id);
         _ITwainControlEvents_OnConnectedEventHandler second = id => heard.Add("second " + id);
 
+        events.OnConnected -= first;   // nothing to unadvise yet
         events.OnConnected += first;
         events.OnConnected += second;
         Assert.Equal(typeof(_ITwainControlEvents).GUID, container.Asked);
