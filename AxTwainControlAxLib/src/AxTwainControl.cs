@@ -619,7 +619,7 @@ namespace AxTwainControlAxLib {
                 }
                 // The control returns a COM picture, which is converted here to a
                 // System.Drawing.Image.
-                return ((System.Drawing.Image)(AxHost.GetPictureFromIPicture(((object)(this.ocx.Picture)))));
+                return AxHost.GetPictureFromIPicture(this.ocx.Picture);
             }
             set {
                 if ((this.ocx == null)) {
@@ -682,8 +682,7 @@ namespace AxTwainControlAxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("BarcodeGetProperty", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object p1 = this.ocx.BarcodeGetProperty(propertyName);
-            return p1;
+            return this.ocx.BarcodeGetProperty(propertyName);
         }
         
         public virtual void SetImageLayout(double left, double top, double right, double bottom) {
@@ -741,8 +740,7 @@ namespace AxTwainControlAxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetImage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p0 = this.ocx.GetImage(0);
-            return p0;
+            return this.ocx.GetImage(0);
         }
         
         /// <summary>
@@ -752,8 +750,7 @@ namespace AxTwainControlAxLib {
             if ((this.ocx == null)) {
                 throw new AxHost.InvalidActiveXStateException("GetImage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool p1 = this.ocx.GetImage(timeOut);
-            return p1;
+            return this.ocx.GetImage(timeOut);
         }
         
         public virtual void SaveImage(string fileName) {
@@ -783,10 +780,7 @@ namespace AxTwainControlAxLib {
             object[] args = new object[2];
             args[0] = fileName;
             args[1] = "";
-            object[] args1 = args;
-            Type targetType = typeof(TwainControlAxLib.ITwainControl);
-            MethodInfo methodInfo = targetType.GetMethod("SavePDF");
-            methodInfo.Invoke(this.ocx, args1);
+            typeof(TwainControlAxLib.ITwainControl).GetMethod("SavePDF").Invoke(this.ocx, args);
         }
         
         /// <summary>
