@@ -8,13 +8,10 @@ namespace TwainControlAxLib
 	{
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-
 			const string _Guid = "1EAB132C-AC80-44BA-A1BD-61CF3BF803C3";
 			System.Guid _uuid = new System.Guid(_Guid);
 
-			m_ConnectionPointContainer.FindConnectionPoint(ref _uuid, out pCP);
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pCP;
+			m_ConnectionPointContainer.FindConnectionPoint(ref _uuid, out m_ConnectionPoint);
 
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
